@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public class AdsInfoClass
+{
+    public int adB;
+    public AdsStagesClass stg;
+    public VideoAdsInfoClass vid;
+}

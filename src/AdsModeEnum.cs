@@ -1,0 +1,5 @@
+public enum AdsModeEnum
+{
+    Seen,
+    Click
+}

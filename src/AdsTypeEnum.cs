@@ -1,0 +1,12 @@
+public enum AdsTypeEnum
+{
+    EndOfLevel,
+    GiftMenu,
+    InLevel,
+    MapMenu,
+    EndOfSeason,
+    Shop,
+    MagicBox,
+    Billboard,
+    DailyReward
+}

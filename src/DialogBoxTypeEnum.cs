@@ -1,0 +1,5 @@
+public enum DialogBoxTypeEnum
+{
+    Message,
+    NoInternet
+}

@@ -1,0 +1,4 @@
+public static class GiftMenu
+{
+    public const string GamePageUrl = "YOUR_GAME_PAGE_URL";
+}

@@ -1,0 +1,6 @@
+public enum NativeBannerModeEnum
+{
+    StartMenu,
+    Interval,
+    Billboard
+}

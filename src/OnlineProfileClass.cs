@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class OnlineProfileClass
+{
+    public string InvitionCode;
+    public bool IsRegister;
+}

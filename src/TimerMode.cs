@@ -1,0 +1,5 @@
+public enum TimerMode
+{
+    ThreePart,
+    SpecialOfferMenu
+}

@@ -1,0 +1,7 @@
+public enum VideoAdsErrorTypeEnum
+{
+    None,
+    NoAds,
+    NoInternet,
+    NotSeenFull
+}
