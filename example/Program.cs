@@ -9,6 +9,8 @@ using UnityEngine;
 
 public static class Program
 {
+    static int banners;
+
     public static void Main()
     {
         Scene.Build();
@@ -51,7 +53,7 @@ public static class Program
                 break;
             case "ad" when argument == "banner":
                 var option = words.Length == 3 ? words[2] : "";
-                var number = TapsellMediation.Banners.Count + 1;
+                var number = ++banners;
                 TapsellMediation.Banners.Enqueue(new TapsellMediationNativeBannerAd
                 {
                     adId = "banner" + number, Title = "آگهی " + number, Description = "توضیح آگهی " + number, CallToAction = "نصب",
