@@ -222,8 +222,12 @@ public static class Scene
         var watch = System.Diagnostics.Stopwatch.StartNew();
         for (int quiet = 0; quiet < 5 && watch.Elapsed.TotalSeconds < 30; )
         {
+            if (Host.Waiting)
+            {
+                System.Threading.Thread.Sleep(1);
+                continue;
+            }
             quiet = Host.Busy ? 0 : quiet + 1;
-            if (Host.Busy) System.Threading.Thread.Sleep(1);
             Host.Frame();
         }
     }
