@@ -107,11 +107,7 @@ public static class Scene
         videos.TaplighHandler = videos.gameObject.AddComponent<TaplighManager>();
         link.VideoAdsHandler = videos;
 
-        var endLevel = new GameObject("EndLevelPanel");
-        endLevel.transform.SetParent(root);
-        endLevel.SetActive(false);
-        Btn("EndLevelBtn", root, () => endLevel.SetActive(true));
-        Btn("EndLevelClose", endLevel.transform, () => endLevel.SetActive(false));
+        var endLevel = Panel("EndLevel", root);
 
         videos.Buttons.Add(VideoBtn("DailyVideo", root, AdsTypeEnum.DailyReward, true, false));
         videos.Buttons.Add(VideoBtn("EndLevelVideo", endLevel.transform, AdsTypeEnum.EndOfLevel, false, false));
@@ -140,11 +136,7 @@ public static class Scene
         var banners = Add<TapsellBannerManager>("Banners", root);
         link.TapsellBannerHandler = banners;
 
-        var giftMenu = new GameObject("GiftMenuPanel");
-        giftMenu.transform.SetParent(root);
-        giftMenu.SetActive(false);
-        Btn("GiftMenuBtn", root, () => giftMenu.SetActive(true));
-        Btn("GiftMenuClose", giftMenu.transform, () => giftMenu.SetActive(false));
+        var giftMenu = Panel("GiftMenu", root);
         var gift = Add<NativeBannerHandler>("GiftMenu", giftMenu.transform);
         gift.Name = AdsTypeEnum.GiftMenu;
         gift.Banner = Add<RawImage>("GiftBanner", gift.transform);
@@ -188,6 +180,17 @@ public static class Scene
             help.Lines[i].TileGrid.SetParent(line.transform);
         }
         help.gameObject.SetActive(false);
+    }
+
+    /// <summary>A hidden panel, with a button that opens it and one in it that closes it.</summary>
+    static GameObject Panel(string name, Transform root)
+    {
+        var panel = new GameObject(name + "Panel");
+        panel.transform.SetParent(root);
+        panel.SetActive(false);
+        Btn(name + "Btn", root, () => panel.SetActive(true));
+        Btn(name + "Close", panel.transform, () => panel.SetActive(false));
+        return panel;
     }
 
     static T Add<T>(string name, Transform parent) where T : Component, new()
