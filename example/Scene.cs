@@ -247,10 +247,11 @@ public static class Scene
     {
         var target = GameObject.Find(name);
         var button = target == null ? null : target.GetComponent<Button>();
+        var pointer = target == null ? null : target.GetComponent<UnityEngine.EventSystems.IPointerClickHandler>();
         if (button != null && button.enabled && button.interactable)
             button.onClick.Invoke();
-        else if (target != null && target.GetComponent<UnityEngine.EventSystems.IPointerClickHandler>() != null)
-            target.GetComponent<UnityEngine.EventSystems.IPointerClickHandler>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData());
+        else if (pointer != null)
+            pointer.OnPointerClick(new UnityEngine.EventSystems.PointerEventData());
         else
             return false;
         Settle();
