@@ -94,13 +94,14 @@ public class InvitionManager : MonoBehaviour
         }
 
         // Passing false for closeOnOk keeps the dialog open after Share, leaving
-        // OnInviteCancelOrFinish to close it.
+        // OnInviteCancelOrFinish to close it; both answers run callback once, through InviteCallback.
+        InviteCallback = callback;
         PopUpDialogBoxMenu<InviteByStepMenu>.InitAndShowMenu((stat) =>
             {
                 if (stat)
-                    ShareBtnClick(stageName, callback);
+                    ShareBtnClick(stageName, InviteCallback);
                 else
-                    callback();
+                    OnInviteCancelOrFinish(false);
             }, onClose, false, false);
     }
 

@@ -74,10 +74,12 @@ public class InviteTests : GameTest
         Assert.Single(IntentManager.Shared);
 
         NetworkConfig.ServerUrl = "http://localhost:1/";
+        Linker.Link.InviteMg.StartInviteByStep("Test", () => done++);
         GameManager.Profile.Online.IsRegister = false;
-        Linker.Link.InviteMg.ShareBtnClick("Test", () => done++);
-        Scene.Settle();
+        Scene.Click("InviteShare");
         Scene.Click("MessageCancel");
+        Assert.Equal(1, done);
+        Assert.True(Scene.Click("InviteCancel"));
         Assert.Equal(1, done);
     }
 }
