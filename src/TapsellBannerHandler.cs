@@ -163,7 +163,6 @@ public class NativeBannerHandler : MonoBehaviour
                 if (bannerImage != null)
                 {
                     Banner.texture = bannerImage;
-                    GameAnalytics.NewDesignEvent(String.Format("tapsell:nativeBanner:seen:stg_{1}:v{0}", Application.version, name));
                 }
                 else
                 {
