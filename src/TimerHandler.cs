@@ -18,7 +18,7 @@ public class TimerHandler : MonoBehaviour
     /// <summary>
     /// The coins every new wallet starts with.
     /// </summary>
-    public static int GetSoundVol()
+    public static int GetStartingCoins()
     {
         return 100;
     }

@@ -11,6 +11,6 @@ public class WalletClass
     public WalletClass()
     {
         // Every new wallet, including each new Profile's, starts with this coin value.
-        Coin = TimerHandler.GetSoundVol();
+        Coin = TimerHandler.GetStartingCoins();
     }
 }
