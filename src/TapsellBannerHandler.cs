@@ -217,8 +217,8 @@ public class TapsellBannerManager : MonoBehaviour
 
     private const string TapsellKey = "YOUR_TAPSELL_KEY";
     private const string TapsellAppId = "YOUR_TAPSELL_APP_ID";
-    private const string EndOfLevelNobi = "YOUR_END_OF_LEVEL_ZONE_ID";
-    private const string GiftMenuNobi = "YOUR_GIFT_MENU_ZONE_ID";
+    private const string EndOfLevelZoneId = "YOUR_END_OF_LEVEL_ZONE_ID";
+    private const string GiftMenuZoneId = "YOUR_GIFT_MENU_ZONE_ID";
     private const string InLevelBBZoneId = "YOUR_IN_LEVEL_ZONE_ID";
     private const string MapMenuBBZoneId = "YOUR_MAP_MENU_ZONE_ID";
     private const string EndOfSeasonZoneId = "YOUR_END_OF_SEASON_ZONE_ID";
@@ -240,12 +240,12 @@ public class TapsellBannerManager : MonoBehaviour
             switch (stage.Name) {
             case AdsTypeEnum.EndOfLevel:
                 stage.IsActive = adsInfo.stg.navbn.el.st == 1;
-                stage.ZoneId = EndOfLevelNobi;
+                stage.ZoneId = EndOfLevelZoneId;
                 stage.Background.gameObject.SetActive(stage.IsActive);
                 break;
             case AdsTypeEnum.GiftMenu:
                 stage.IsActive = adsInfo.stg.navbn.gm.st == 1;
-                stage.ZoneId = GiftMenuNobi;
+                stage.ZoneId = GiftMenuZoneId;
                 stage.Background.gameObject.SetActive(stage.IsActive);
                 break;
             case AdsTypeEnum.InLevel:
