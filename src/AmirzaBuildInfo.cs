@@ -1,6 +1,4 @@
-using System;
 using UnityEngine;
-using Object = System.Object;
 
 public static class AmirzaBuildInfo
 {
@@ -11,8 +9,6 @@ public static class AmirzaBuildInfo
     public static string GetBuildInfo()
     {
         // Colon-separated: Platform, Utm_Source, then "v" followed by Application.version.
-        var build_info = string.Format("{0}:{1}:v{2}", Platform, Utm_Source, Application.version);
-
-        return build_info;
+        return string.Format("{0}:{1}:v{2}", Platform, Utm_Source, Application.version);
     }
 }

@@ -25,7 +25,7 @@ public class DCStartingHelp : MonoBehaviour
     {
         gameObject.SetActive(true);
 
-        Desc.text = string.Format(("کلمات {0} تا {1} حرفی بسازید و امتیاز کسب کنید ").faConvert(), Linker.Link.ChallengeLevelMg.CurStepInfo.BaseWordLength, maxWordLength);
+        Desc.text = string.Format("کلمات {0} تا {1} حرفی بسازید و امتیاز کسب کنید ".faConvert(), Linker.Link.ChallengeLevelMg.CurStepInfo.BaseWordLength, maxWordLength);
 
         // Example: base 3, max 5 gives interval 2; rows 0 to 2 then show 3, 4 and 5 tiles.
         int interval = maxWordLength - Linker.Link.ChallengeLevelMg.CurStepInfo.BaseWordLength;

@@ -23,7 +23,7 @@ public class Profile
         RateLog=new RateLogClass();
         Wallet = new WalletClass();
         // Records the app version running when this profile was constructed.
-        ProfileVersion = UnityEngine.Application.version;
+        ProfileVersion = Application.version;
         DailyChallangeLog = new DCLogClass();
         Campaign=new CampaignProfileClass();
     }

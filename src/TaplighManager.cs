@@ -6,10 +6,6 @@ public class TaplighManager : MonoBehaviour
 {
     private string Token;
 
-    public TaplighManager()
-    {
-    }
-
     /// <summary>
     /// Must run before any ad is shown, or ad results and verification results never reach this
     /// class.

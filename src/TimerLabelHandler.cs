@@ -44,7 +44,7 @@ public class TimerLabelHandler : MonoBehaviour, IPointerClickHandler
     }
 
     //show special offer message
-    public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData)
+    public void OnPointerClick(PointerEventData eventData)
     {
         Linker.Link.SpecialOfferHandler.ShowSPMessage();
     }

@@ -131,7 +131,6 @@ public class VideoAdsBtnHandler : MonoBehaviour
 
     string GetClockStruct()
     {
-        string clockStruct = string.Empty;
         // Fields are not zero-padded: 3725 seconds shows as 1:2:5.
         int totalSecond = (int)SecondsLeft;
         int hour = totalSecond / 3600;
@@ -139,9 +138,9 @@ public class VideoAdsBtnHandler : MonoBehaviour
         int min = totalSecond / 60;
         int sec = totalSecond - (min * 60);
 
-        clockStruct = hour.ToString() + ":";
+        string clockStruct = hour.ToString() + ":";
         clockStruct += min.ToString() + ":";
-        clockStruct += (sec).ToString();
+        clockStruct += sec.ToString();
 
         return clockStruct;
     }
