@@ -9,10 +9,7 @@ namespace UnityEngine.UI
         public string text = string.Empty;
     }
 
-    public class Image : MonoBehaviour
-    {
-        public Sprite sprite;
-    }
+    public class Image : MonoBehaviour { }
 
     public class RawImage : MonoBehaviour
     {
